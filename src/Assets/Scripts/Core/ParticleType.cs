@@ -1,0 +1,6 @@
+public enum ParticleType
+{
+    Dasher,
+    ResetDash,
+    Death
+}

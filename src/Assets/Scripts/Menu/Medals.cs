@@ -1,0 +1,7 @@
+public enum Medals
+{
+    None,
+    Bronze,
+    Silver,
+    Gold
+}
