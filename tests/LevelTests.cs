@@ -10,6 +10,9 @@ public class LevelTests
 
         Assert.Equal(new Vector3(5, 3, 0), level.player.transform.position);
         Assert.Equal(new Vector2(5, 3), PlayerMovement.Instance.checkpoint);
+
+        level = Play.Resume(new Level(false, Medals.None, new[] { 5, 0 }, false, 7), 2);
+        Assert.Equal(new Vector3(5, 0, 0), level.player.transform.position);
     }
 
     [Theory]

@@ -38,7 +38,7 @@ public class LevelLoader : MonoBehaviour
         int level = PlayerPrefs.GetInt("level");
         Level data = SaveLoadSystem.instance.Load(level);
         print(data.checkpoint[0] + ", " + data.checkpoint[1]);
-        if (data.checkpoint[0] != 0 && data.checkpoint[1] != 0)
+        if (data.checkpoint[0] != 0 || data.checkpoint[1] != 0)
         {
             PlayerMovement.Instance.GetComponent<Transform>().position = new Vector3(data.checkpoint[0], data.checkpoint[1], 0);
             PlayerMovement.Instance.checkpoint = new Vector3(data.checkpoint[0], data.checkpoint[1], 0);
