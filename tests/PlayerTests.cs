@@ -91,6 +91,10 @@ public class PlayerTests
         Play.Frames(9);
         Assert.Equal(10, Play.Named("Snow(Clone)").Length);
         Play.Near(spawned + new Vector3(1, -1, 0) * 0.1f * 1.5f * 9, flake.position);
+        Vector3 drifted = flake.position;
+        Object.Destroy(flake.gameObject);
+        Play.Frames(1);
+        Assert.Equal(drifted, flake.position);
 
         SettingsManager.instance.GetSettings().showParticles = false;
         Play.Frames(1);
