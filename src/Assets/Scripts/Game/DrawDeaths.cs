@@ -19,7 +19,7 @@ public class DrawDeaths : MonoBehaviour
     {
         Vector2[] deaths = PlayerMovement.Instance.deathPositions.ToArray();
         List<Vector2Int> deathPositions = new();
-        List<DeathPosition> deathPositions2 = new();
+        List<DeathPosition> countedPositions = new();
 
         foreach (Vector2 pos in deaths)
         {
@@ -30,38 +30,38 @@ public class DrawDeaths : MonoBehaviour
         {
             bool found = false;
             Vector3Int newPos = new Vector3Int(pos.x, pos.y, 0);
-            foreach (DeathPosition deathPosition in deathPositions2)
+            foreach (DeathPosition deathPosition in countedPositions)
             {
                 if (deathPosition.position == newPos)
                 {
-                    deathPosition.currentIndex++;
+                    deathPosition.deathCount++;
                     found = true;
                 }
             }
             if (!found)
             {
-                deathPositions2.Add(new DeathPosition(newPos, 1));
+                countedPositions.Add(new DeathPosition(newPos, 1));
             }
         }
 
-        foreach (DeathPosition pos in deathPositions2)
+        foreach (DeathPosition pos in countedPositions)
         {
             tilemap.SetTile(pos.position, whiteTile);
             tilemap.SetTileFlags(pos.position, TileFlags.None);
-            tilemap.SetColor(pos.position, gradient.Evaluate(pos.currentIndex / deaths.Length));
+            tilemap.SetColor(pos.position, gradient.Evaluate(pos.deathCount / deaths.Length));
         }
     }
 
     private class DeathPosition
     {
         public Vector3Int position;
-        public float currentIndex;
+        public float deathCount;
 
 
-        public DeathPosition(Vector3Int position, float currentIndex)
+        public DeathPosition(Vector3Int position, float deathCount)
         {
             this.position = position;
-            this.currentIndex = currentIndex;
+            this.deathCount = deathCount;
         }
     }
 }
