@@ -94,7 +94,7 @@ public class Earthquake : MonoBehaviour
 
     IEnumerator DestroyBlocks()
     {
-        int leftBeforeGenerated = 9 ;
+        int leftBeforeGenerated = 9;
         print("Destroying blocks");
         for (int y = Mathf.RoundToInt(topLeft.y); y > bottomRight.y; y--)
         {

@@ -40,7 +40,7 @@ public class LevelLoader : MonoBehaviour
         print(data.checkpoint[0] + ", " + data.checkpoint[1]);
         if (data.checkpoint[0] != 0 || data.checkpoint[1] != 0)
         {
-            PlayerMovement.Instance.GetComponent<Transform>().position = new Vector3(data.checkpoint[0], data.checkpoint[1], 0);
+            PlayerMovement.Instance.transform.position = new Vector3(data.checkpoint[0], data.checkpoint[1], 0);
             PlayerMovement.Instance.checkpoint = new Vector3(data.checkpoint[0], data.checkpoint[1], 0);
         }
     }
