@@ -46,8 +46,9 @@ public class Environment : MonoBehaviour
                 snowParticles.Add(particle);
             }
 
-            List<GameObject> copy = snowParticles.FindAll(particle => particle != null);
-            foreach (var particle in copy)
+            snowParticles.RemoveAll(particle => particle == null);
+            List<GameObject> copy = snowParticles;
+            foreach (var particle in snowParticles)
             {
                 particle.transform.position += new Vector3(windDirection.x, windDirection.y, 0) * Time.deltaTime * 1.5f;
             }
